@@ -1,0 +1,25 @@
+// Stand-in for a MIDI output device (a device, not rebuilt): writes each message it is sent, with the device's name, to standard output.
+using System;
+using NAudio.Midi;
+
+namespace Melanchall.DryWetMidi.Multimedia
+{
+    public class OutputDevice : IDisposable
+    {
+        public string Name { get; private set; }
+
+        public static OutputDevice GetByName(string name)
+        {
+            return new OutputDevice { Name = name };
+        }
+
+        internal void SendEvent(MidiEvent midiEvent)
+        {
+            Console.WriteLine(Name + ": " + midiEvent);
+        }
+
+        public void Dispose()
+        {
+        }
+    }
+}
