@@ -59,7 +59,7 @@ namespace WindowsFormsApp2
         }
         private void generateLyrics()
         {
-            String fileName = "LyricsGenerator\\main.py";
+            String fileName = "LyricsGenerator/main.py";
             Process process = new Process();
             process.StartInfo = new ProcessStartInfo("python", fileName)
             {
@@ -83,7 +83,7 @@ namespace WindowsFormsApp2
             if (prompts.Count == 0)
             {
                 Process process = new Process();
-                process.StartInfo = new ProcessStartInfo("python", "PythonPromptGenerator\\PythonPromptGeneration.py")
+                process.StartInfo = new ProcessStartInfo("python", "PythonPromptGenerator/PythonPromptGeneration.py")
                 {
                     RedirectStandardOutput = true,
                     UseShellExecute = false,
