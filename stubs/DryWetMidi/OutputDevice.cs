@@ -6,16 +6,16 @@ namespace Melanchall.DryWetMidi.Multimedia
 {
     public class OutputDevice : IDisposable
     {
-        public string Name { get; private set; }
+        private string name;
 
         public static OutputDevice GetByName(string name)
         {
-            return new OutputDevice { Name = name };
+            return new OutputDevice { name = name };
         }
 
         internal void SendEvent(MidiEvent midiEvent)
         {
-            Console.WriteLine(Name + ": " + midiEvent);
+            Console.WriteLine(name + ": " + midiEvent);
         }
 
         public void Dispose()
