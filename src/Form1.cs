@@ -68,11 +68,10 @@ namespace WindowsFormsApp2
                 CreateNoWindow = true
             };
             process.Start();
-            FormClosed += new FormClosedEventHandler(
-            (sender, e) =>
+            FormClosed += (sender, e) =>
             {
                 process.Kill();
-            });
+            };
             
         }
 
